@@ -115,7 +115,7 @@ public partial class MainMenu : Control, ISynenoNode
 
 	public void OnQuitButtonPressed()
 	{
-		GetTree().Root.PropagateNotification((int)NotificationWmCloseRequest); // Called this way to ensure log is printed before app closes
+		GetTree().Root.PropagateNotification((int)NotificationWMCloseRequest); // Called this way to ensure log is printed before app closes
 		GetTree().Quit();
 	}
 

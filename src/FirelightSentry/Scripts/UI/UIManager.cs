@@ -35,7 +35,7 @@ public partial class UIManager : Control, ISynenoNode
     [Export]
     private Control _gameUIParent;
 
-    public                      void            _Ready                      ()
+    public      override        void            _Ready                      ()
     {
         ShowGameUI(false);
     }
