@@ -18,7 +18,7 @@ public partial class FtueWindowManager : Node, ISynenoNode
 	public virtual void _ReadyGS()
 	{
 		ftueText.Text = FTUEManager.Instance.ftueStrings[0].Item2;
-		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count + 1}";
+		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count}";
 	}
 
 	public virtual void _ProcessGS(double delta)
@@ -29,9 +29,9 @@ public partial class FtueWindowManager : Node, ISynenoNode
 	public void OnTickButtonDown()
 	{
 		currentTextIndex += 1;
-		if (currentTextIndex >= FTUEManager.Instance.ftueStrings.Count) currentTextIndex = FTUEManager.Instance.ftueStrings.Count;
+		if (currentTextIndex >= FTUEManager.Instance.ftueStrings.Count) currentTextIndex = FTUEManager.Instance.ftueStrings.Count - 1;
 
-		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count + 1}";
+		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count}";
 		ftueText.Text = FTUEManager.Instance.ftueStrings[currentTextIndex].Item2;
 	}
 
@@ -40,7 +40,7 @@ public partial class FtueWindowManager : Node, ISynenoNode
 		currentTextIndex -= 1;
 		if (currentTextIndex <= 0) currentTextIndex = 0;
 
-		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count + 1}";
+		pageCounter.Text = $"{currentTextIndex + 1} / {FTUEManager.Instance.ftueStrings.Count}";
 		ftueText.Text = FTUEManager.Instance.ftueStrings[currentTextIndex].Item2;
 	}
 }
