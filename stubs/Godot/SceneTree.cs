@@ -10,7 +10,7 @@ namespace Godot
 {
     public class SceneTree
     {
-        public const double FrameSeconds = 1.0 / 60;
+        private const double FrameSeconds = 1.0 / 60;
 
         private bool _quitting;
 
@@ -25,7 +25,7 @@ namespace Godot
         public void Quit(int exitCode = 0) => _quitting = true;
 
         // A frame: _Process on every node in the tree, parents before children, in child order.
-        public void ProcessFrame(double delta)
+        private void ProcessFrame(double delta)
         {
             foreach (Node node in Nodes().Where(node => node.GetTree() == this))
             {
@@ -33,7 +33,7 @@ namespace Godot
             }
         }
 
-        public void PushInput(InputEvent @event)
+        private void PushInput(InputEvent @event)
         {
             foreach (Node node in Nodes().Where(node => node.GetTree() == this))
             {
