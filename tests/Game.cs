@@ -13,12 +13,7 @@ public sealed class Game
     public readonly SceneTree Tree = MainScene.Load();
     private readonly Dictionary<string, Node> _nodes = new Dictionary<string, Node>();
 
-    public Game()
-    {
-        var nodes = new List<Node>();
-        Tree.Root.Collect(nodes);
-        nodes.ForEach(node => _nodes[node.Name.ToString()] = node);
-    }
+    public Game() => Tree.Nodes().ForEach(node => _nodes[node.Name.ToString()] = node);
 
     public T Get<T>(string name) where T : Node => (T)_nodes[name];
 

@@ -25,19 +25,16 @@ namespace Godot
         public void Quit(int exitCode = 0) => _quitting = true;
 
         // A frame: _Process on every node in the tree, parents before children, in child order.
-        private void ProcessFrame(double delta)
-        {
-            foreach (Node node in Nodes().Where(node => node.GetTree() == this))
-            {
-                node._Process(delta);
-            }
-        }
+        private void ProcessFrame(double delta) => ForEachNodeInTree(node => node._Process(delta));
 
-        private void PushInput(InputEvent @event)
+        private void PushInput(InputEvent @event) => ForEachNodeInTree(node => node._UnhandledInput(@event));
+
+        // Skips a node that an earlier one took out of the tree during the same pass.
+        private void ForEachNodeInTree(Action<Node> action)
         {
             foreach (Node node in Nodes().Where(node => node.GetTree() == this))
             {
-                node._UnhandledInput(@event);
+                action(node);
             }
         }
 
@@ -89,7 +86,7 @@ namespace Godot
             }
         }
 
-        private List<Node> Nodes()
+        internal List<Node> Nodes()
         {
             var nodes = new List<Node>();
             Root.Collect(nodes);
