@@ -13,6 +13,7 @@ public class DayTests
         game.Play("press StartDayButton", "wait 0.9");
         Assert.Equal(Vector2.One * 0.5f, flame.Scale);
         Assert.Equal(0, game.Get<ButtonFadeCoroutine>("StartDayButton").Modulate.A);
+        Assert.True(game.Get<ButtonFadeCoroutine>("StartDayButton").Disabled);
 
         game.Play("wait 0.2");
         Assert.True(flame.Scale.X < 0.5f && flame.Scale.Y < 0.5f);
@@ -45,6 +46,7 @@ public class DayTests
 
         game.Play("press EndDayButton", "wait 0.9");
         Assert.Equal(0, endDay.Modulate.A);
+        Assert.True(endDay.Disabled);
         Assert.Equal(0, screen.Modulate.A);
 
         game.Play("wait 0.6");
@@ -54,6 +56,23 @@ public class DayTests
         Assert.Equal(1, screen.Modulate.A);
 
         game.Play("wait 2.1");
+        Assert.Equal(0, screen.Modulate.A);
+    }
+
+    [Fact]
+    public void AFadeWithNoDelaysGoesToBlackAndStraightBack()
+    {
+        var game = new Game().Start();
+        var screen = game.Get<FadeCoroutine>("FullScreenFade");
+        screen.SetFadeOut(0, true, 0);
+
+        game.Play("wait 0.5");
+        Assert.InRange(screen.Modulate.A, 0.3f, 0.7f);
+
+        game.Play("wait 1");
+        Assert.InRange(screen.Modulate.A, 0.3f, 0.7f);
+
+        game.Play("wait 1");
         Assert.Equal(0, screen.Modulate.A);
     }
 }

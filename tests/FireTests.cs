@@ -48,6 +48,7 @@ public class FireTests
 
         game.Play("wait 9.8");
         Assert.InRange(flame.Scale.X, 0.18f, 0.2f);
+        Assert.Equal(0, flame.Scale.Y);
         Assert.False(smoke.Emitting);
 
         game.Play("wait 8");

@@ -25,9 +25,9 @@ public partial class Firepit : Node2D, ISynenoNode
             smokeParticles.Emitting = false;
         }
 
-        if (flameNode2D.Scale < Vector2.Zero)
+        if (flameNode2D.Scale.X < 0 || flameNode2D.Scale.Y < 0)
         {
-            flameNode2D.Scale = Vector2.Zero;
+            flameNode2D.Scale = new Vector2(Mathf.Max(flameNode2D.Scale.X, 0), Mathf.Max(flameNode2D.Scale.Y, 0));
         }
     }
 

@@ -56,6 +56,7 @@ namespace Godot
     public static class Mathf
     {
         public static float Lerp(float from, float to, float weight) => from + (to - from) * weight;
+        public static float Max(float a, float b) => Math.Max(a, b);
         public static double Sin(double s) => Math.Sin(s);
         public static double Cos(double s) => Math.Cos(s);
         public static double Tan(double s) => Math.Tan(s);

@@ -18,6 +18,7 @@ public partial class ButtonFadeCoroutine : BaseButton
 			return;
 		
 		_doFadeOut = doFade;
+		Disabled = disableInteractability;
 		timerSeconds = 0f;
 	}
 
@@ -27,6 +28,7 @@ public partial class ButtonFadeCoroutine : BaseButton
 			return;
 		
 		_doFadeIn = doFade;
+		Disabled = disableInteractability;
 		
 		timerSeconds = 0f;
 	}

@@ -36,6 +36,7 @@ public partial class FadeCoroutine : Control
 		
 		_fadeOutDelayTimeSeconds = fadeOutDelayTimeSeconds;
 		_fadeOutDelayTimer = _fadeOutDelayTimeSeconds;
+		_doFadeOut = _fadeOutDelayTimer <= 0;
 		
 		_doFadeInAfter = doFadeInAfter;
 		_fadeInAfterDelayTimeSeconds = fadeInDelayTimeSeconds;
@@ -82,7 +83,7 @@ public partial class FadeCoroutine : Control
 				return;
 			}
 			
-			if (_fadeInDelayTimer > 0)
+			if (_fadeInDelayTimer > 0 || _doFadeInAfter)
 			{
 				DebugLogSystem.Instance.Log("C", DebugLogSystem.LogGroup.GENERIC);
 				_fadeInDelayTimer -= (float)delta;
@@ -90,6 +91,7 @@ public partial class FadeCoroutine : Control
 				{
 					_doFadeOut = false;
 					_doFadeIn = true;
+					_doFadeInAfter = false;
 					timerSeconds = 0f;
 				}
 			}
