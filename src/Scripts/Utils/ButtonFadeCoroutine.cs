@@ -5,11 +5,11 @@ public partial class ButtonFadeCoroutine : BaseButton
 {
 	private bool _doFadeOut = false;
 	private float timerSeconds = 0f;
-	[Export(PropertyHint.None,"")]
+	[Export]
 	private float fadeOutSpeedSeconds;
 
 	private bool _doFadeIn = false;
-	[Export(PropertyHint.None,"")]
+	[Export]
 	private float fadeInSpeedSeconds;
 
 	public void SetFadeOut(bool doFade, bool disableInteractability = true)

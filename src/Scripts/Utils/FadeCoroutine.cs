@@ -13,11 +13,11 @@ public partial class FadeCoroutine : Control
     
 	private bool _doFadeOut = false;
 	private float timerSeconds = 0f;
-	[Export(PropertyHint.None,"")]
+	[Export]
 	private float fadeOutSpeedSeconds;
 
 	private bool _doFadeIn = false;
-	[Export(PropertyHint.None,"")]
+	[Export]
 	private float fadeInSpeedSeconds;
 
 	private float _fadeOutDelayTimeSeconds = 0f;
