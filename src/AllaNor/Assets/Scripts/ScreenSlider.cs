@@ -21,8 +21,6 @@ public partial class ScreenSlider : Camera2D, ISynenoNode
     {
         _timer += (float)delta;
 
-        float t = 0f;
-
         switch (_slidingDirection)
         {
             case Utils.LeftOrRight.LEFT:
